@@ -1,5 +1,5 @@
 // Stand-in for the Door library: wraps a control and hooks one of its events by name.
-// Only the members that src/b4p_.cs calls.
+// Only the members that the program calls.
 using System;
 using System.Reflection;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 // Stand-in for the FormLib library: raises its own Resize when the form it wraps is resized.
-// Only the members that src/b4p_.cs calls.
+// Only the members that the program calls.
 using System;
 using System.Windows.Forms;
 

@@ -1,3 +1,3 @@
-// Stand-in for the handheld's Microsoft.WindowsCE.Forms: src/b4p_.cs only imports it.
+// Stand-in for the handheld's Microsoft.WindowsCE.Forms: the program only imports it.
 namespace Microsoft.WindowsCE.Forms {
 }
