@@ -22,8 +22,7 @@ public partial class b4p{
                         if (htControls["__main_ainputobj"] != null) {
                             CEnhancedObject.htShemotAzamim.Remove(htControls["__main_ainputobj"]);
                         }
-                        // The flag is parsed from a constant, so it is always false.
-                        __main_ainputobj =  new Door.Object(bool.Parse("false".ToLower(cul)));
+                        __main_ainputobj =  new Door.Object(false);
                         htControls["__main_ainputobj"] = __main_ainputobj;
                         CEnhancedObject.htShemotAzamim[__main_ainputobj] =  "__main_ainputobj";
                         __main_ainputobj.FromControl((Control)CEnhancedObject.GetControlStringOrRef("main","aInput"));
@@ -43,7 +42,7 @@ public partial class b4p{
                         if (htControls["__main_binputobj"] != null) {
                             CEnhancedObject.htShemotAzamim.Remove(htControls["__main_binputobj"]);
                         }
-                        __main_binputobj =  new Door.Object(bool.Parse("false".ToLower(cul)));
+                        __main_binputobj =  new Door.Object(false);
                         htControls["__main_binputobj"] = __main_binputobj;
                         CEnhancedObject.htShemotAzamim[__main_binputobj] =  "__main_binputobj";
                         __main_binputobj.FromControl((Control)CEnhancedObject.GetControlStringOrRef("main","bInput"));
@@ -57,7 +56,7 @@ public partial class b4p{
                         if (htControls["__main_cinputobj"] != null) {
                             CEnhancedObject.htShemotAzamim.Remove(htControls["__main_cinputobj"]);
                         }
-                        __main_cinputobj =  new Door.Object(bool.Parse("false".ToLower(cul)));
+                        __main_cinputobj =  new Door.Object(false);
                         htControls["__main_cinputobj"] = __main_cinputobj;
                         CEnhancedObject.htShemotAzamim[__main_cinputobj] =  "__main_cinputobj";
                         __main_cinputobj.FromControl((Control)CEnhancedObject.GetControlStringOrRef("main","cInput"));
@@ -71,7 +70,7 @@ public partial class b4p{
                         if (htControls["__main_dinputobj"] != null) {
                             CEnhancedObject.htShemotAzamim.Remove(htControls["__main_dinputobj"]);
                         }
-                        __main_dinputobj =  new Door.Object(bool.Parse("false".ToLower(cul)));
+                        __main_dinputobj =  new Door.Object(false);
                         htControls["__main_dinputobj"] = __main_dinputobj;
                         CEnhancedObject.htShemotAzamim[__main_dinputobj] =  "__main_dinputobj";
                         __main_dinputobj.FromControl((Control)CEnhancedObject.GetControlStringOrRef("main","dInput"));
@@ -85,7 +84,7 @@ public partial class b4p{
                         if (htControls["__main_einputobj"] != null) {
                             CEnhancedObject.htShemotAzamim.Remove(htControls["__main_einputobj"]);
                         }
-                        __main_einputobj =  new Door.Object(bool.Parse("false".ToLower(cul)));
+                        __main_einputobj =  new Door.Object(false);
                         htControls["__main_einputobj"] = __main_einputobj;
                         CEnhancedObject.htShemotAzamim[__main_einputobj] =  "__main_einputobj";
                         __main_einputobj.FromControl((Control)CEnhancedObject.GetControlStringOrRef("main","eInput"));
