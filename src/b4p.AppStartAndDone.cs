@@ -126,9 +126,9 @@ public partial class b4p{
                 // The key is "_" plus the fixed-up control name in lower case. Remove before Add
                 // stops Add from throwing on a duplicate key when this runs a second time, and it
                 // leaves an empty list in place of any earlier one.
-                string _main = "_" + Other.FixRuntimeControlName("langFiles","main").ToLower(cul);
-                htControls.Remove(_main);
-                htControls.Add(_main,__main_motherList);
+                string langFilesKey = "_" + Other.FixRuntimeControlName("langFiles","main").ToLower(cul);
+                htControls.Remove(langFilesKey);
+                htControls.Add(langFilesKey,__main_motherList);
                 return "";
         }
             catch (Exception ex)
