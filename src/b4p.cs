@@ -97,8 +97,7 @@ public partial class b4p{
         private string __main_iniread() {
             try {
                 // The whole file is read first: setting a value saves the settings.
-                string[] lines = File.ReadAllLines(iniFile);
-                foreach (string line in lines) {
+                foreach (string line in File.ReadAllLines(iniFile)) {
                     string[] pair = line.Split(new char[] {'='}, 2);
                     ((Control)CEnhancedObject.GetControlStringOrRef("main", pair[0])).Text = pair[1];
                 }
