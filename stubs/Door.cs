@@ -6,11 +6,9 @@ using System.Windows.Forms;
 
 namespace Door {
 public class Object {
-    private bool flag;
     public object Value;
 
     public Object(bool flag) {
-        this.flag = flag;
     }
 
     public void FromControl(Control control) {
