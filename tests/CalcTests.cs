@@ -8,7 +8,7 @@ using Xunit;
 public class CalcTests {
     private static readonly string iniFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "calc.ini");
 
-    private static Control Input(string name) {
+    private static Control MainControl(string name) {
         return (Control)b4p.htControls["__main_" + name];
     }
 
@@ -21,10 +21,10 @@ public class CalcTests {
             Assert.True(program.mainForm.Visible);
             foreach (string line in lines) {
                 string[] pair = line.Split('=');
-                Assert.Equal(pair[1], Input(pair[0].ToLower()).Text);
+                Assert.Equal(pair[1], MainControl(pair[0].ToLower()).Text);
             }
-            Assert.Equal((int)((Screen.PrimaryScreen.Bounds.Width / program.fixX - 10) * program.fixX), Input("rightedgeimage").Left);
-            Assert.True(Input("ainput").Focused);
+            Assert.Equal((int)((Screen.PrimaryScreen.Bounds.Width / program.fixX - 10) * program.fixX), MainControl("rightedgeimage").Left);
+            Assert.True(MainControl("ainput").Focused);
             Assert.IsType<System.Collections.ArrayList>(b4p.htControls["__main_langfiles"]);
         } finally {
             program.mainForm.Close();
@@ -45,11 +45,11 @@ public class CalcTests {
     public void EditIsSavedAndRestored() {
         b4p program = b4p.Start();
         string text = "edit " + DateTime.Now.Ticks;
-        Input("binput").Text = text;
+        MainControl("binput").Text = text;
         program.mainForm.Close();
         Assert.Contains("bInput=" + text, File.ReadAllLines(iniFile));
         program = b4p.Start();
-        Assert.Equal(text, Input("binput").Text);
+        Assert.Equal(text, MainControl("binput").Text);
         program.mainForm.Close();
     }
 
@@ -57,7 +57,7 @@ public class CalcTests {
     public void ResizeKeepsPictureAtRightEdge() {
         b4p program = b4p.Start();
         program.mainForm.Width = (int)(200 * program.fixX);
-        Assert.Equal((int)(190 * program.fixX), Input("rightedgeimage").Left);
+        Assert.Equal((int)(190 * program.fixX), MainControl("rightedgeimage").Left);
         program.mainForm.Close();
     }
 
